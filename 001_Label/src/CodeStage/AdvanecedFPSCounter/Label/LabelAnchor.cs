@@ -1,0 +1,13 @@
+namespace CodeStage.AdvanecedFPSCounter.Label
+{
+	/// <summary>
+	/// Stored as a byte; four corners only.
+	/// </summary>
+	public enum LabelAnchor : byte
+	{
+		UpperLeft,
+		UpperRight,
+		LowerLeft,
+		LowerRight
+	}
+}
