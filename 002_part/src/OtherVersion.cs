@@ -14,4 +14,6 @@ public enum OtherVersion
 	WindowsRT,
 	w7partner,
 	yahooGamesNet,
+	WhiteBoard,
+	Windows7,
 };
