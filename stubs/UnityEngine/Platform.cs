@@ -14,9 +14,9 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 1024;
+		public static int width { get; internal set; } = 1024;
 
-		public static int height { get; private set; } = 768;
+		public static int height { get; internal set; } = 768;
 
 		/// <summary>
 		/// The modes the display of this machine offers.
