@@ -99,7 +99,7 @@ namespace UnityEngine
 					values = new Dictionary<string, object>();
 					if (File.Exists(Path))
 						foreach (string[] line in File.ReadAllLines(Path).Select(l => l.Split('\t')).Where(l => l.Length == 3))
-							values[line[0]] = line[1] == "int" ? int.Parse(line[2], CultureInfo.InvariantCulture) : float.Parse(line[2], CultureInfo.InvariantCulture);
+							values[line[0]] = line[1] == "int" ? (object)int.Parse(line[2], CultureInfo.InvariantCulture) : float.Parse(line[2], CultureInfo.InvariantCulture);
 				}
 				return values;
 			}

@@ -81,12 +81,16 @@ public abstract class GameTest
 				Tap(pair.a);
 				Tap(pair.b);
 			}
-			else if (free.Length > 0)
+			else if (free.Length > 0 && Find("RefreshButton") != null)
 				Do("click RefreshButton");
-			else if (Find("AdvanceStoryButton") != null)
+			else if (Find("AdvanceStoryButton") != null && free.Length == 0)
 				Do("click AdvanceStoryButton");
 			else
+			{
+				if (free.Length > 0)
+					GameGUI.gameGui.reshuffleTilePositions();
 				Engine.Frame();
+			}
 		}
 	}
 }
