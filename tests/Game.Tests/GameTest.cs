@@ -43,12 +43,12 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// The day from its title to the start of the walk: the play button, then parts 1 to 5.
+	/// The day from the start to the walk: the play button, then parts 1 to 5.
 	/// </summary>
 	protected static void StartDayWalk()
 	{
-		Open("MainScene");
-		Do("click PlayButton");
+		Program.Start("startGame");
+		Do("wait 1", "click PlayButton");
 		for (int part = 1; part <= 5; part++)
 			Do("click AdvanceStoryButton");
 	}
