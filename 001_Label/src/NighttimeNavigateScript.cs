@@ -200,8 +200,8 @@ public class NighttimeNavigateScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Point n maps to puzzle n + 37 up to 7, and to n + 36 from 9 to 39, skipping points 8 and 19;
-	/// other points move straight on after one second.
+	/// Point n maps to puzzle n + 37 up to 7, to n + 36 from 9 to 18 and to n + 35 from 20 to 39,
+	/// skipping points 8 and 19; other points move straight on after one second.
 	/// </summary>
 	void startPuzzleTimed()
 	{

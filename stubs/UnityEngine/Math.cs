@@ -22,17 +22,7 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
-		public static bool operator ==(Vector3 a, Vector3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
-
-		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-
-		public override bool Equals(object other) => other is Vector3 v && this == v;
-
-		public override int GetHashCode() => HashCode.Combine(x, y, z);
-
 		public static float Distance(Vector3 a, Vector3 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
-
-		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	/// <summary>
