@@ -2,7 +2,6 @@ using UnityEngine;
 
 public enum Sound
 {
-	none,
 	ButtonClick,
 	Collection,
 	boardSnap,

@@ -24,7 +24,7 @@ public static class Scenes
 		musicEffect.AddComponent<MusicEffect>();
 		for (int i = 1; i <= 4; i++)
 			Engine.RegisterAsset("Audio/gamemusic" + i, new AudioClip("gamemusic" + i, 60f));
-		foreach (Sound sound in Enum.GetValues<Sound>().Skip(1))
+		foreach (Sound sound in Enum.GetValues<Sound>())
 			Engine.RegisterAsset("Audio/" + sound, new AudioClip(sound.ToString(), 0.5f));
 		vanishEffect = Engine.RegisterAsset("VanishEffect", new GameObject("VanishEffect"));
 		musicMeshes = new[] { new Mesh { name = "MusicOn" }, new Mesh { name = "MusicOff" } };
