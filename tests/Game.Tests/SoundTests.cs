@@ -19,7 +19,7 @@ public class SoundTests : GameTest
 	{
 		Program.Start("startGame");
 		Do("wait 250");
-		Assert.Contains("[audio] gamemusic1\n[scene] MainScene\n[audio] gamemusic2\n[audio] gamemusic3\n[audio] gamemusic4\n[audio] gamemusic1", Out.Replace("\r", ""));
+		Assert.Contains("[audio] gamemusic1\n[scene] MainScene\n[audio] gamemusic2\n[audio] gamemusic3\n[audio] gamemusic4\n[audio] gamemusic1", Out);
 	}
 
 	[Fact]
@@ -42,7 +42,7 @@ public class SoundTests : GameTest
 		Do("click AdvanceStoryButton", "click AdvanceStoryButton", "click AdvanceStoryButton", "click AdvanceStoryButton");
 		PlayUntil(() => Find("MusicButton") != null);
 		Do("click MusicButton");
-		Assert.Contains("[audio] boardSnap\n[audio] gamemusic1", Out.Substring(before).Replace("\r", ""));
+		Assert.Contains("[audio] boardSnap\n[audio] gamemusic1", Out.Substring(before));
 		Assert.Equal(0, PlayerPrefs.GetInt("MusicOn", -1));
 	}
 }

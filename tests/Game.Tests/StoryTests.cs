@@ -10,12 +10,12 @@ public class StoryTests : GameTest
 		Do("wait 1");
 		Assert.True(GameGUI.started);
 		Assert.Contains("[audio] gamemusic1", Out);
-		Assert.EndsWith("[scene] MainScene\n", Out.Replace("\r", ""));
+		Assert.EndsWith("[scene] MainScene\n", Out);
 		PlayerPrefs.SetInt("DayOrNight", 1);
 		PlayerPrefs.Save();
 		Program.Start("startGame");
 		Do("wait 1");
-		Assert.EndsWith("[scene] NightScene\n", Out.Replace("\r", ""));
+		Assert.EndsWith("[scene] NightScene\n", Out);
 	}
 
 	[Fact]
@@ -23,7 +23,7 @@ public class StoryTests : GameTest
 	{
 		Program.Start("MainScene");
 		Do("wait 1");
-		Assert.Contains("[scene] MainScene\n[scene] startGame\n[audio] gamemusic1\n[scene] MainScene", Out.Replace("\r", ""));
+		Assert.Contains("[scene] MainScene\n[scene] startGame\n[audio] gamemusic1\n[scene] MainScene", Out);
 	}
 
 	[Fact]
@@ -64,7 +64,7 @@ public class StoryTests : GameTest
 		Open("MainScene");
 		GUIDialogScript.storyPart = 16;
 		Do("screen 1000 800", "look");
-		Assert.Contains("Box \"MAIDEN\" 380,438 240x39\nWindow \"\" 60,462 880x348\nLabel \"At the mid hour of night, when stars are weeping, I fly\" 60,462 880x38", Out.Replace("\r", ""));
+		Assert.Contains("Box \"MAIDEN\" 380,438 240x39\nWindow \"\" 60,462 880x348\nLabel \"At the mid hour of night, when stars are weeping, I fly\" 60,462 880x38", Out);
 		Assert.Contains("Label \"  And tell me our love is remembered, even in the sky.\" 60,612 880x38", Out);
 	}
 
@@ -109,7 +109,7 @@ public class StoryTests : GameTest
 		PlayerPrefs.SetInt("DayOrNight", 1);
 		Do("down PlayButton", "wait 5.1", "up PlayButton", "wait 1");
 		Assert.Equal(0, PlayerPrefs.GetInt("DayOrNight", -1));
-		Assert.EndsWith("[scene] MainScene\n", Out.Replace("\r", ""));
+		Assert.EndsWith("[scene] MainScene\n", Out);
 	}
 
 	[Fact]
@@ -150,7 +150,7 @@ public class StoryTests : GameTest
 		Do("click AdvanceStoryButton", "click HomeButton", "wait 1");
 		Assert.Equal(0, PlayerPrefs.GetInt("NavPointOn", -1));
 		Assert.Equal(0, PlayerPrefs.GetInt("DayOrNight", -1));
-		Assert.EndsWith("[scene] MainScene\n", Out.Replace("\r", ""));
+		Assert.EndsWith("[scene] MainScene\n", Out);
 	}
 
 	[Fact]
@@ -158,6 +158,6 @@ public class StoryTests : GameTest
 	{
 		Open("MainScene");
 		Do("click MoreGames");
-		Assert.Contains("[audio] button\n[url] http://www.gamestudio.example/index.php/products/win8apps", Out.Replace("\r", ""));
+		Assert.Contains("[audio] button\n[url] http://www.gamestudio.example/index.php/products/win8apps", Out);
 	}
 }
