@@ -59,6 +59,8 @@ public abstract class GameTest
 		.Select(m => (m.Groups[1].Value, float.Parse(m.Groups[2].Value) + float.Parse(m.Groups[4].Value) / 2, float.Parse(m.Groups[3].Value) + float.Parse(m.Groups[5].Value) / 2))
 		.ToArray();
 
+	protected static int TileCount => Tiles("Box").Length + Tiles("Button").Length;
+
 	protected static void Tap((string face, float x, float y) tile) => Do($"tap {tile.x} {tile.y}");
 
 	/// <summary>

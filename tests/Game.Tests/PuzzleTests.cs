@@ -4,8 +4,6 @@ using Xunit;
 
 public class PuzzleTests : GameTest
 {
-	private static int TileCount => Tiles("Box").Length + Tiles("Button").Length;
-
 	private static string KindAt(string corner) => Engine.Drawn.Single(l => l.Contains($" {corner} ")).Split(' ')[0];
 
 	[Fact]

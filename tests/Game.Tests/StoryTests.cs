@@ -132,7 +132,7 @@ public class StoryTests : GameTest
 		Assert.NotEqual(-4f, Find("Guide").transform.position.x);
 		PlayUntil(() => GUIDialogScriptNight.storyPart == 3);
 		Do("click AdvanceStoryButton", "wait 1");
-		Assert.Equal(28, Tiles("Box").Length + Tiles("Button").Length);
+		Assert.Equal(28, TileCount);
 		Find("Guide").GetComponent<NighttimeNavigateScript>().startStory(5);
 		Do("click AdvanceStoryButton");
 		Assert.Equal(6, GUIDialogScriptNight.storyPart);

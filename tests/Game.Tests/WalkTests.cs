@@ -6,8 +6,6 @@ public class WalkTests : GameTest
 {
 	private static float Turn => Find("Maiden").transform.rotation.eulerAngles.y;
 
-	private static int TileCount => Tiles("Box").Length + Tiles("Button").Length;
-
 	[Fact]
 	public void TheDayWalkTurnsForItsStoriesAndMapsPointsToPuzzles()
 	{
