@@ -123,7 +123,7 @@ public class DaylightNavigateScript : MonoBehaviour {
 			rotateCounter = 15;
 			break;
 		}
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		InvokeRepeating("RotateForwardTimer", 0.035f, 0.035f);
 	}
 	private void RotateForwardTimer()
@@ -191,7 +191,7 @@ public class DaylightNavigateScript : MonoBehaviour {
 			rotateCounter = 20;
 			break;
 		}
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		InvokeRepeating("RotateBackTimer", 0.035f, 0.035f);
 	}
 
@@ -383,29 +383,29 @@ public class DaylightNavigateScript : MonoBehaviour {
 			// Warp sets the agent's position, replacing the position restored just above.
 			navAgent.Warp(navTargets[navPointOn].transform.position);
 			agentMoving = true;
-			_animation.CrossFade(walkAnimation.name);
+			if(_animation) _animation.CrossFade(walkAnimation.name);
 		}
 		else{
 			navPointOn = 0;
 			navAgent.SetDestination(navTargets[navPointOn].transform.position);
 			agentMoving = true;
-			_animation.CrossFade(walkAnimation.name);
+			if(_animation) _animation.CrossFade(walkAnimation.name);
 		}
 	}
 	
 	public void changeToGreeting()
 	{
-		_animation.CrossFade(greetingAnimation.name);
+		if(_animation) _animation.CrossFade(greetingAnimation.name);
 	}
 
 	public void changeToTalk()
 	{
-		_animation.CrossFade(talkAnimation.name);
+		if(_animation) _animation.CrossFade(talkAnimation.name);
 	}
 
 	public void changeToIdle()
 	{
-		_animation.CrossFade(idleAnimation.name);
+		if(_animation) _animation.CrossFade(idleAnimation.name);
 	}
 
 	public void moveToNextPoint()
@@ -415,7 +415,7 @@ public class DaylightNavigateScript : MonoBehaviour {
 		navPointOn = navPointOn + 1;
 		navAgent = GetComponent<NavMeshAgent>();
 		navAgent.SetDestination(navTargets[navPointOn].transform.position);
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		agentMoving = true;
 	}
 

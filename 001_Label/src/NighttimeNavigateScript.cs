@@ -105,7 +105,7 @@ public class NighttimeNavigateScript : MonoBehaviour
 			}
 		}
 		
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		// Every 0.035 seconds one turn step runs until the counter reaches zero.
 		InvokeRepeating("RotateForwardTimer",.035f,.035f);
 	}
@@ -155,7 +155,7 @@ public class NighttimeNavigateScript : MonoBehaviour
 			}
 		}
 		
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		InvokeRepeating("RotateBackTimer",.035f,.035f);
 	}
 		
@@ -379,30 +379,30 @@ public class NighttimeNavigateScript : MonoBehaviour
 			// navTargets must hold at least navPointOn + 1 entries or this index is out of range.
 			navAgent.Warp(navTargets[navPointOn].transform.position);
 			agentMoving = true;
-			_animation.CrossFade(walkAnimation.name);
+			if(_animation) _animation.CrossFade(walkAnimation.name);
 		}
 		else
 		{
 			navPointOn = 0;
 			navAgent.SetDestination(navTargets[navPointOn].transform.position);
 			agentMoving = true;
-           	_animation.CrossFade(walkAnimation.name);
+           	if(_animation) _animation.CrossFade(walkAnimation.name);
 		}
 	}
 	
 	public void changeToHappy()
 	{
-		_animation.CrossFade(happyAnimation.name);
+		if(_animation) _animation.CrossFade(happyAnimation.name);
 	}
 	
 	public void changeToTalk()
 	{
-		_animation.CrossFade(talkAnimation.name);
+		if(_animation) _animation.CrossFade(talkAnimation.name);
 	}
 	
 	public void changeToIdle()
 	{
-		_animation.CrossFade(idleAnimation.name);
+		if(_animation) _animation.CrossFade(idleAnimation.name);
 	}
 	
 	public void moveToNextPoint()
@@ -411,7 +411,7 @@ public class NighttimeNavigateScript : MonoBehaviour
 		navPointOn++;
 		navAgent = this.GetComponent<NavMeshAgent>();
 		navAgent.SetDestination(navTargets[navPointOn].transform.position);
-		_animation.CrossFade(walkAnimation.name);
+		if(_animation) _animation.CrossFade(walkAnimation.name);
 		agentMoving = true;
 	}
 	

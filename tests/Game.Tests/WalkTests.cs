@@ -51,6 +51,17 @@ public class WalkTests : GameTest
 	}
 
 	[Fact]
+	public void WithoutAnIdleClipTheNightWalkGoesOnWithoutAnimations()
+	{
+		GameGUI.started = true;
+		Program.Start("NightScene");
+		Find("Guide").GetComponent<NighttimeNavigateScript>().idleAnimation = null;
+		Do("wait 1", "click PlayButton", "click AdvanceStoryButton");
+		PlayUntil(() => PlayerPrefs.GetInt("NavPointOn") == 2, 30);
+		Assert.Contains("[log] No idle animation found. Turning off animations.", Out);
+	}
+
+	[Fact]
 	public void TheGuideCollectsTheCrystalsItTouches()
 	{
 		StartDayWalk();
