@@ -1,4 +1,4 @@
-namespace CodeStage.AdvanecedFPSCounter.Label
+namespace CodeStage.AdvancedFPSCounter.Label
 {
 	/// <summary>
 	/// Stored as a byte; four corners only.
