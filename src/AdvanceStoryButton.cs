@@ -28,12 +28,12 @@ public class AdvanceStoryButton : MonoBehaviour
 		base.InvokeRepeating("ScaleMe", 0.035f, 0.035f);
 		if (Screen.width != this.lastScreenWidth)
 		{
-			Vector3 v = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
+			Vector3 point2d = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
 			// Keeps the button's screen height and puts it at 14/15 of the width, 20 units from
 			// the camera; a 1500-pixel-wide screen gives x = 1400.
-			Vector3 vector = this.gameCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - (float)Screen.width / 15f, v.y, 20f));
+			Vector3 newPosition = this.gameCamera.ScreenToWorldPoint(new Vector3(Screen.width - Screen.width / 15f, point2d.y, 20f));
 			this.lastScreenWidth = Screen.width;
-			base.gameObject.transform.position = vector;
+			base.gameObject.transform.position = newPosition;
 		}
 		// Starts hidden; other code enables it when dialogue needs advancing.
 		base.gameObject.SetActive(false);
@@ -45,10 +45,10 @@ public class AdvanceStoryButton : MonoBehaviour
 		// edge.
 		if (Screen.width != this.lastScreenWidth)
 		{
-			Vector3 v = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
-			Vector3 vector = this.gameCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - (float)Screen.width / 15f, v.y, 20f));
+			Vector3 point2d = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
+			Vector3 newPosition = this.gameCamera.ScreenToWorldPoint(new Vector3(Screen.width - Screen.width / 15f, point2d.y, 20f));
 			this.lastScreenWidth = Screen.width;
-			base.gameObject.transform.position = vector;
+			base.gameObject.transform.position = newPosition;
 		}
 	}
 

@@ -28,10 +28,10 @@ public class AdvanceStoryButtonNight : MonoBehaviour
 		base.InvokeRepeating("ScaleMe", 0.035f, 0.035f);
 		if (Screen.width != this.lastScreenWidth)
 		{
-			Vector3 v = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
-			Vector3 vector = this.gameCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - (float)Screen.width / 15f, v.y, 20f));
+			Vector3 point2d = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
+			Vector3 newPosition = this.gameCamera.ScreenToWorldPoint(new Vector3(Screen.width - Screen.width / 15f, point2d.y, 20f));
 			this.lastScreenWidth = Screen.width;
-			base.gameObject.transform.position = vector;
+			base.gameObject.transform.position = newPosition;
 		}
 		// Arriving from the day scene with the title skipped, the button stays visible so the
 		// night dialogue can start at once.
@@ -45,10 +45,10 @@ public class AdvanceStoryButtonNight : MonoBehaviour
 	{
 		if (Screen.width != this.lastScreenWidth)
 		{
-			Vector3 v = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
-			Vector3 vector = this.gameCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - (float)Screen.width / 15f, v.y, 20f));
+			Vector3 point2d = this.gameCamera.WorldToScreenPoint(base.gameObject.transform.position);
+			Vector3 newPosition = this.gameCamera.ScreenToWorldPoint(new Vector3(Screen.width - Screen.width / 15f, point2d.y, 20f));
 			this.lastScreenWidth = Screen.width;
-			base.gameObject.transform.position = vector;
+			base.gameObject.transform.position = newPosition;
 		}
 	}
 
