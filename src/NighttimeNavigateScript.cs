@@ -71,10 +71,10 @@ public class NighttimeNavigateScript : MonoBehaviour
 	{
 		if(agentMoving)
 		{
-			float para = navAgent.remainingDistance;
+			float remainingDist = navAgent.remainingDistance;
 			// Arrival means a complete path with exactly zero distance left; an infinite distance
 			// means the path is not yet computed.
-			if(para != Mathf.Infinity && navAgent.pathStatus == NavMeshPathStatus.PathComplete && navAgent.remainingDistance == 0)
+			if(remainingDist != Mathf.Infinity && navAgent.pathStatus == NavMeshPathStatus.PathComplete && navAgent.remainingDistance == 0)
 			{
 				agentMoving = false;
 				OnArrived();
