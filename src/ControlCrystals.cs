@@ -6,11 +6,11 @@ public class ControlCrystals : MonoBehaviour
 {
 	public GameObject[] arrayCrystals;
 
-	private List<object> activeCrystals;
+	private List<GameObject> activeCrystals;
 
 	private void Start()
 	{
-		this.activeCrystals = new List<object>();
+		this.activeCrystals = new List<GameObject>();
 		for (int i = 0; i < this.arrayCrystals.Length; i++)
 		{
 			this.activeCrystals.Add(this.arrayCrystals[i]);
@@ -33,17 +33,17 @@ public class ControlCrystals : MonoBehaviour
 		}
 		for (int i = 0; i < this.activeCrystals.Count; i++)
 		{
-			if (((GameObject)this.activeCrystals[i]).activeSelf)
+			if (this.activeCrystals[i].activeSelf)
 			{
 				if (GamePlay.otherversion != OtherVersion.WhiteBoard)
 				{
-					((GameObject)this.activeCrystals[i]).transform.Rotate(0f, 10f, 0f);
+					this.activeCrystals[i].transform.Rotate(0f, 10f, 0f);
 				}
 			}
 			else
 			{
 				// A crystal that is no longer active counts as collected and is destroyed here.
-				UnityEngine.Object.Destroy((GameObject)this.activeCrystals[i]);
+				UnityEngine.Object.Destroy(this.activeCrystals[i]);
 				this.activeCrystals.RemoveAt(i);
 				// Returning keeps the index valid after removal; at most one crystal is removed
 				// per tick, and the rest skip rotation that tick.
