@@ -210,10 +210,10 @@ public class GUIDialogScript : MonoBehaviour {
 	void DoWindow (int windowID) 
 	{
 		GUILayout.BeginVertical();	
-		GUIStyle magnificentStyle = GUI.skin.GetStyle("Label");
+		GUIStyle guiLabel = GUI.skin.GetStyle("Label");
 		// Slightly smaller than the Box font, e.g. 108 / 3.2 = 33 on a 1080 pixel screen; this
 		// changes the skin's shared Label style.
-		magnificentStyle.fontSize = (int) (scaleWidth/3.2f);
+		guiLabel.fontSize = (int) (scaleWidth/3.2f);
 		switch (storyPart)
 		{
 		case 1:

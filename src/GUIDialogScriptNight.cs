@@ -149,8 +149,8 @@ public class GUIDialogScriptNight : MonoBehaviour {
 	void DoWindow (int windowID) 
 	{
 		GUILayout.BeginVertical();	
-		GUIStyle magnificentStyle = GUI.skin.GetStyle("Label");
-		magnificentStyle.fontSize = (int) (scaleWidth/3.2f);
+		GUIStyle guiLabel = GUI.skin.GetStyle("Label");
+		guiLabel.fontSize = (int) (scaleWidth/3.2f);
 		switch (storyPart)
 		{
 		case 1:
